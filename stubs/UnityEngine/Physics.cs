@@ -38,8 +38,8 @@ public class Collider2D : Component
 
 public class BoxCollider2D : Collider2D
 {
-    public Vector2 size = new Vector2(1, 1), offset;
-    internal Vector3 center => transform.position + offset;
+    public Vector2 size = new Vector2(1, 1);
+    internal Vector3 center => transform.position;
 
     internal bool Overlaps(BoxCollider2D other) =>
         Math.Abs(center.x - other.center.x) < (size.x + other.size.x) / 2
