@@ -8,7 +8,9 @@ public class seeplayer : MonoBehaviour
         if (other.CompareTag("Player"))
         {
             // The linecast returns the first collider between monster and player; the player is
-            // spotted only if nothing else is hit first.
+            // spotted only if nothing else is hit first. The line starts inside this sight trigger,
+            // which must not count.
+            Physics2D.queriesStartInColliders = false;
             RaycastHit2D hit = Physics2D.Linecast(gameObject.transform.position, other.transform.position);
             Debug.DrawLine(gameObject.transform.position, other.transform.position);
             if (hit && hit.collider.gameObject.CompareTag("Player"))

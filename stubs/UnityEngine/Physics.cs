@@ -73,13 +73,16 @@ public struct RaycastHit2D
 
 public static class Physics2D
 {
-    // The nearest solid collider that the line enters; one that holds its start is passed over.
+    public static bool queriesStartInColliders = true;
+
+    // The nearest collider, trigger or solid, that the line meets; one that holds its start is
+    // met at once unless queriesStartInColliders is off.
     public static RaycastHit2D Linecast(Vector2 start, Vector2 end)
     {
         var hit = new RaycastHit2D();
         float nearest = 2;
         foreach (var box in PlayerLoop.All<BoxCollider2D>())
-            if (!box.isTrigger && box.Clip(start, end, out float enter) && enter > 0 && enter < nearest)
+            if (box.Clip(start, end, out float enter) && (enter > 0 || queriesStartInColliders) && enter < nearest)
             {
                 nearest = enter;
                 hit.collider = box;
