@@ -36,20 +36,20 @@ public class Door : MonoBehaviour
         
         // Compares the target with the current angle and its copies shifted by 360 degrees so the
         // wrap at 0/360 takes the short way.
-        float TargetEuler2 = transform.rotation.eulerAngles.z - 360;
-        float TargetEuler3 = transform.rotation.eulerAngles.z + 360;
-        float[] Targets = new float[] { TargetRotation - TargetEuler2, TargetRotation - transform.rotation.eulerAngles.z, TargetRotation - TargetEuler3};
-        if(Mathf.Abs(Targets[0]) < Mathf.Abs(Targets[1]) && Mathf.Abs(Targets[0]) < Mathf.Abs(Targets[2]))
+        float EulerMinus360 = transform.rotation.eulerAngles.z - 360;
+        float EulerPlus360 = transform.rotation.eulerAngles.z + 360;
+        float[] Distances = new float[] { TargetRotation - EulerMinus360, TargetRotation - transform.rotation.eulerAngles.z, TargetRotation - EulerPlus360};
+        if(Mathf.Abs(Distances[0]) < Mathf.Abs(Distances[1]) && Mathf.Abs(Distances[0]) < Mathf.Abs(Distances[2]))
         {
-            return Mathf.RoundToInt(Targets[0] / Mathf.Abs(Targets[0]));
+            return Mathf.RoundToInt(Distances[0] / Mathf.Abs(Distances[0]));
         }
-        else if(Mathf.Abs(Targets[1]) < Mathf.Abs(Targets[0]) && Mathf.Abs(Targets[1]) < Mathf.Abs(Targets[2]))
+        else if(Mathf.Abs(Distances[1]) < Mathf.Abs(Distances[0]) && Mathf.Abs(Distances[1]) < Mathf.Abs(Distances[2]))
         {
-            return Mathf.RoundToInt(Targets[1] / Mathf.Abs(Targets[1]));
+            return Mathf.RoundToInt(Distances[1] / Mathf.Abs(Distances[1]));
         }
-        else if (Mathf.Abs(Targets[2]) < Mathf.Abs(Targets[1]) && Mathf.Abs(Targets[2]) < Mathf.Abs(Targets[0]))
+        else if (Mathf.Abs(Distances[2]) < Mathf.Abs(Distances[1]) && Mathf.Abs(Distances[2]) < Mathf.Abs(Distances[0]))
         {
-            return Mathf.RoundToInt(Targets[2] / Mathf.Abs(Targets[2]));
+            return Mathf.RoundToInt(Distances[2] / Mathf.Abs(Distances[2]));
         }
         return 0;
     }
@@ -60,20 +60,20 @@ public class Door : MonoBehaviour
     public float NeededRotationDistanceFromEuler()
     {
 
-        float TargetEuler2 = transform.rotation.eulerAngles.z - 360;
-        float TargetEuler3 = transform.rotation.eulerAngles.z + 360;
-        float[] Targets = new float[] { TargetRotation - TargetEuler2, TargetRotation - transform.rotation.eulerAngles.z, TargetRotation - TargetEuler3 };
-        if (Mathf.Abs(Targets[0]) < Mathf.Abs(Targets[1]) && Mathf.Abs(Targets[0]) < Mathf.Abs(Targets[2]))
+        float EulerMinus360 = transform.rotation.eulerAngles.z - 360;
+        float EulerPlus360 = transform.rotation.eulerAngles.z + 360;
+        float[] Distances = new float[] { TargetRotation - EulerMinus360, TargetRotation - transform.rotation.eulerAngles.z, TargetRotation - EulerPlus360 };
+        if (Mathf.Abs(Distances[0]) < Mathf.Abs(Distances[1]) && Mathf.Abs(Distances[0]) < Mathf.Abs(Distances[2]))
         {
-            return Targets[0];
+            return Distances[0];
         }
-        else if (Mathf.Abs(Targets[1]) < Mathf.Abs(Targets[0]) && Mathf.Abs(Targets[1]) < Mathf.Abs(Targets[2]))
+        else if (Mathf.Abs(Distances[1]) < Mathf.Abs(Distances[0]) && Mathf.Abs(Distances[1]) < Mathf.Abs(Distances[2]))
         {
-            return Targets[1];
+            return Distances[1];
         }
-        else if (Mathf.Abs(Targets[2]) < Mathf.Abs(Targets[1]) && Mathf.Abs(Targets[2]) < Mathf.Abs(Targets[0]))
+        else if (Mathf.Abs(Distances[2]) < Mathf.Abs(Distances[1]) && Mathf.Abs(Distances[2]) < Mathf.Abs(Distances[0]))
         {
-            return Targets[2];
+            return Distances[2];
         }
         return 0;
     }
